@@ -140,9 +140,7 @@ public static class Game {
 
 		var civilians = Enumerable.Range (0, Math.Min (n, 4)).Select (i => Actor ("civilian" + (i + 1), "human", new Vector3 (3 * i, 0, 0), 3.5f)).ToArray ();
 		var zombies = Enumerable.Range (0, gui.killedzombies + 1).Select (i => Actor ("zombie" + (i + 1), "Zombie", new Vector3 (3 * i - 6, 0, 40), 1)).ToArray ();
-		var targets = new Transform[10];
-		for (int i = 0; i < zombies.Length; i++)
-			targets[i] = zombies[i].transform;
+		var targets = zombies.Select (z => z.transform).ToArray ();
 		foreach (var civilian in civilians) {
 			var walk = civilian.AddComponent<movement> ();
 			walk.Goal = new GameObject (civilian.name + " spot").transform;

@@ -269,7 +269,7 @@ public class Gui_controller : MonoBehaviour {
 				player.SetActive(true);										// set player to again active player true
 			}
 
-			if(gameOver && missioncomp)										// check if game is over and mission complete
+			if(!gameOver && !missioncomp && !functioncall)					// check if game is still in play
 			{
 				camera.SetActive(false);									// set pause menu camera inactive
 			}

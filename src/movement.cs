@@ -25,8 +25,8 @@ public class movement : MonoBehaviour {
 			animation.Play ("maleIdle");//	Play when close to goal
 			
 			
-			// Only slots that exist may be checked. The array needs ten entries, or the first
-			// missing slot before a live target throws out of range.
+			// A short array is padded with unset slots, so the ten checks below stay inside it.
+			if (target.Length < 10) System.Array.Resize (ref target, 10);
 			if (target[0]) {
 				transform.LookAt (target[0]);		//	direction of civilian first target
 			}

@@ -22,6 +22,18 @@ public abstract class GameTest : IDisposable {
 		foreach (var command in commands)
 			Assert.True (Game.Command (command), command);
 	}
+	// What the commands print, such as the pages opened or an exception from a script.
+	protected static string Printed (params string[] commands) {
+		var printed = Console.Out;
+		var output = new StringWriter ();
+		Console.SetOut (output);
+		try {
+			Run (commands);
+		} finally {
+			Console.SetOut (printed);
+		}
+		return output.ToString ();
+	}
 	protected static bool Shown (string name) {
 		return GameObject.Find (name) != null;
 	}

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -31,15 +30,7 @@ public class Jobs : GameTest {
 	[InlineData (RuntimePlatform.Android, "https://play.google.com/store/apps/details?id=", "https://play.google.com/store/apps/developer?id=")]
 	public void RateAndMoreOpenThePagesOfThePlatform (RuntimePlatform platform, string store, string developer) {
 		Game.Start (prefs, platform);
-		var printed = Console.Out;
-		var output = new StringWriter ();
-		Console.SetOut (output);
-		try {
-			Run ("button Rate", "button FuncMore");
-		} finally {
-			Console.SetOut (printed);
-		}
-		var opened = output.ToString ().Split (Environment.NewLine);
+		var opened = Printed ("button Rate", "button FuncMore").Split (Environment.NewLine);
 		Assert.StartsWith ("open " + store, opened[0]);
 		Assert.StartsWith ("open " + developer, opened[1]);
 	}
@@ -106,6 +97,7 @@ public class Jobs : GameTest {
 			Assert.Equal (1, Time.timeScale);
 			Assert.False (Shown ("img_pause"));
 			Assert.True (Shown ("player"));
+			Assert.False (Shown ("pause camera"));
 		}
 	}
 
@@ -143,6 +135,7 @@ public class Jobs : GameTest {
 		Run ("wait 0.3");
 		Assert.True (Shown ("img_levelfailedZombies"));
 		Assert.False (Shown ("player"));
+		Assert.True (Shown ("pause camera"));
 	}
 
 	[Fact]
@@ -154,6 +147,7 @@ public class Jobs : GameTest {
 		Assert.Equal ("maleIdle", civilian.animation.clip);
 		Assert.Equal (GameObject.Find ("civilian1 spot").transform.position, civilian.transform.position);
 		AssertFacing ("civilian1", "zombie1");
+		Assert.DoesNotContain ("Exception", Printed ("kill", "kill", "kill", "wait 0.1"));
 	}
 
 	[Fact]
