@@ -235,10 +235,10 @@ public class followcivilian : MonoBehaviour {
 			human [3].animation.Play ("maleDeath03", PlayMode.StopSameLayer);
 		}
 		
-		// bloodIns is static and never reset in the code shown. The splatter spawns once per app
+		// bloodIns is static and never reset. The splatter spawns once per app
 		// run, not once per scene.
 		if (bloodIns) {
-			GameObject 	blood=Instantiate(Resources.Load("Blood Splatter")) as GameObject;
+			Instantiate(Resources.Load("Blood Splatter"));
 			bloodIns=false;
 		}
 			
