@@ -66,8 +66,7 @@ public class Gui_controller : MonoBehaviour {
 
 		// Throws in Start if the scene has no object named "AS_ActionCamera". Update and OnGUI
 		// dereference actioncamera every frame.
-		GameObject m=GameObject.Find("AS_ActionCamera");
-		actioncamera=m.transform;
+		actioncamera=GameObject.Find("AS_ActionCamera").transform;
 		style.normal.textColor =Color.red;		// set color to red
 		highscore = PlayerPrefs.GetInt ("HighScore");			// get high score 
 		gameOver = false;
