@@ -54,10 +54,10 @@ public class Gui_controller : MonoBehaviour {
 		Time.timeScale=1;
 		camera.SetActive(false);
 		pausefunctioncall = false;
-		img_pause.gameObject.SetActive(false);
+		img_pause.SetActive(false);
 		img_levelfailedCivilian.SetActive(false);
 		img_levelfailedZombies.SetActive(false);
-		img_levelcomplete.gameObject.SetActive(false);
+		img_levelcomplete.SetActive(false);
 		functioncall = false;
 		missioncomp = false;
 		bonusScore = true;
@@ -186,7 +186,7 @@ public class Gui_controller : MonoBehaviour {
 		Destroy(GameObject.FindWithTag("Zombie"));								//	destroy a zombie in scene
 		img_levelfailedCivilian.SetActive(true);								//	set true level failed texture
 		Destroy(GameObject.FindWithTag("sight"));
-		Destroy(player.gameObject);
+		Destroy(player);
 		camera.SetActive (true);
 	}
 //	functn to civilian killed

@@ -17,18 +17,18 @@ public class quit : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (Application.loadedLevelName.ToString ().Equals ("Menu") && Input.GetKeyDown (KeyCode.Escape)) {
+		if (Application.loadedLevelName.Equals ("Menu") && Input.GetKeyDown (KeyCode.Escape)) {
 			isQuit = !isQuit;
 		}
 		
 		if (isQuit) {
-			img_menu.gameObject.SetActive(false);
-			img_quit.gameObject.SetActive(true);
+			img_menu.SetActive(false);
+			img_quit.SetActive(true);
 		} 
 		else if(!isQuit)
 		{
-			img_menu.gameObject.SetActive(true);
-			img_quit.gameObject.SetActive(false);
+			img_menu.SetActive(true);
+			img_quit.SetActive(false);
 		}
 	}
 }

@@ -37,7 +37,6 @@ namespace UnityEngine {
 			if (inScene)
 				Engine.objects.Add (this);
 		}
-		public GameObject gameObject => this;
 		public Transform transform => GetComponent<Transform> ();
 		public Animation animation => GetComponent<Animation> ();
 		public void SetActive (bool value) {
